@@ -1,4 +1,4 @@
-// Stand-in for the hub's library: a named pipe for window messages, a line "dwData json" each.
+// Stand-in for the hub's library: a named pipe, a line "dwData json" a message.
 using System.IO.Pipes;
 using System.Text;
 using System.Text.Json;

@@ -42,7 +42,7 @@ public class XcenterContextTests
     [Fact]
     public void SendForcesResponseOrEventType()
     {
-        XcenterNotify notify = new XcenterNotify { Data = "a", DwData = 7 };
+        XcenterNotify notify = new XcenterNotify { MsgTypes = "event", Data = "a", DwData = 7 };
         XcenterContext.SendMessageResponse(notify);
         XcenterContext.SendMessageEvent(notify);
         Assert.Equal("7 {\"MsgTypes\":\"response\",\"Data\":\"a\"}", _reader.ReadLine());
