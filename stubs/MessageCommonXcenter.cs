@@ -26,7 +26,6 @@ namespace ZALRANEX.Service.MessageCommonXcenter.Model
     {
         public int DwData { get; set; }
 
-        // DwData travels as the line's number.
         public string GetJson()
         {
             return JsonSerializer.Serialize<XcenterPackage>(this);

@@ -1,4 +1,4 @@
-// Stand-in for the hub's library: a named pipe, a line "dwData json" a message.
+// Stand-in for the hub's library.
 using System.IO.Pipes;
 using System.Text;
 using System.Text.Json;
