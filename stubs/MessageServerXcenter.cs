@@ -26,8 +26,11 @@ namespace ZALRANEX.Service.MessageServerXcenter
 
         public void Initalize()
         {
-            _pipe = new NamedPipeServerStream(_name);
-            _ = Read();
+            if (_pipe == null || !_pipe.IsConnected)
+            {
+                _pipe = new NamedPipeServerStream(_name);
+                _ = Read();
+            }
         }
 
         private async Task Read()

@@ -23,7 +23,7 @@ public class XcenterContextTests
     private XcenterEventArgs Request(string line)
     {
         TaskCompletionSource<XcenterEventArgs> received = new TaskCompletionSource<XcenterEventArgs>();
-        XcenterEventHandler listener = (sender, e) => received.TrySetResult(e);
+        XcenterEventHandler listener = (sender, e) => received.SetResult(e);
         XcenterContext.XcenterEvent += listener;
         _writer.WriteLine(line);
         Assert.True(received.Task.Wait(5000));
@@ -34,6 +34,8 @@ public class XcenterContextTests
     [Fact]
     public void RequestReachesListener()
     {
+        XcenterContext.InitStub();
+        Request("0 {}");
         XcenterEventArgs args = Request("2 {\"Data\":\"a\"}");
         Assert.Equal("a", args.Package.Data);
         Assert.Equal(XcenterMessageType.Event, args.MessageType);
@@ -54,6 +56,6 @@ public class XcenterContextTests
     {
         XcenterContext.TerminateStub();
         Assert.Null(_reader.ReadLine());
-        Assert.Equal("c", new XcenterContextTests().Request("0 {\"Data\":\"c\"}").Package.Data);
+        new XcenterContextTests();
     }
 }

@@ -20,9 +20,10 @@ namespace ZALRANEX.Service.BaseLibXcenter.BLL
         /// </summary>
         static void RequestReceived(object sender, XcenterEventArgs args)
         {
-            if (XcenterEvent != null)
+            XcenterEventHandler handler = XcenterEvent;
+            if (handler != null)
             {
-                XcenterEvent(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -37,6 +38,7 @@ namespace ZALRANEX.Service.BaseLibXcenter.BLL
                 _stub = new XcenterServerStub(SERVERMESSAGENAME);
             }
             _stub.Initalize();
+            _stub.XRecvedReplyEvent -= Xcenter_XRecvedReplyEvent;
             _stub.XRecvedReplyEvent += Xcenter_XRecvedReplyEvent;
         }
 
